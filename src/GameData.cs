@@ -1503,6 +1503,16 @@ public class GameData
 			GameAudioClipType.Race_FontUIFallEffectAudio, "3.10", 0));
 		this.mRaceSceneAudioClipDatas.Add(new GameSceneSimpleAudioData(
 			GameAudioClipType.Race_ShowSysUIAudio, string.Empty, 0));
+		
+		//单个音效检索
+		foreach(List<GameSceneSimpleAudioData> tAudioDatas in new List<GameSceneSimpleAudioData>[]{
+			this.mShowerSceneAudioClipDatas, this.mHospitalSceneAudioClipDatas, this.mRaceSceneAudioClipDatas})
+		{
+			foreach(GameSceneSimpleAudioData tAudioData in tAudioDatas)
+			{
+				this.mGameSceneAudioClipDatas[tAudioData.audioType] = tAudioData;
+			}
+		}
 	}
 	
 	public GameSceneSimpleAudioData GameSceneAudioClipData(GameAudioClipType pType)

@@ -186,3 +186,132 @@ public enum GameAudioClipType
 	Race_FontUIFallEffectAudio,
 	Race_ShowSysUIAudio,
 }
+
+public enum GameBgMusicType
+{
+	MainMap,
+	Dressup,
+	Feed,
+	Play,
+	Hospital,
+	Race,
+	Photo,
+	Store,
+	Spa,
+}
+
+public enum GameStoreProductId
+{
+	Unlock_All,
+	SceneLimitation_Feed,
+	SceneLimitation_Hospital,
+	SceneLimitation_Photo,
+	SceneLimitation_Shower,
+	Dresses,
+	RemoveAds,
+}
+
+public enum FeedCountStyleType
+{
+	HasHideCount,
+	NoCountLimit,
+	HasShowCount,
+}
+
+public enum GameObstacleType
+{
+	BottomVine,
+	MiddleVine,
+	AiPlayer,
+}
+
+public enum GameInteractionType
+{
+	JumpLimitResum,
+	EndLine,
+}
+
+public enum AnimListPlayMode
+{
+	RandomList,
+}
+
+public class GameFeedDragFrameButtonStyleData
+{
+	public GameFeedDragFrameButtonStyleData(string pSpriteName)
+	{
+		this.spriteName = pSpriteName;
+	}
+	
+	public string spriteName;
+}
+
+public class GameFeedDragFrameButtonData
+{
+	public GameFeedDragFrameButtonData(string pName, GameFeedCategory pCategory, FeedCountStyleType pCountStyle, bool pIsDraggable, GameFeedDragFrameButtonStyleData pStyleData)
+	{
+		this.name = pName;
+		this.mCategory = pCategory;
+		this.countStyle = pCountStyle;
+		this.isDraggable = pIsDraggable;
+		this.styleData = pStyleData;
+	}
+	
+	public GameFeedCategory Category
+	{
+		get
+		{
+			return this.mCategory;
+		}
+	}
+	
+	public string name;
+	private GameFeedCategory mCategory;
+	public FeedCountStyleType countStyle;
+	public bool isDraggable;
+	public GameFeedDragFrameButtonStyleData styleData;
+}
+
+public class GameInteractionAddStrengthData
+{
+	public GameInteractionAddStrengthData(GameFeedCategory pCategory, int pAddStrength, int pAddMood)
+	{
+		this.category = pCategory;
+		this.addStrength = pAddStrength;
+		this.addMood = pAddMood;
+	}
+	
+	public GameFeedCategory category;
+	public int addStrength;
+	public int addMood;
+}
+
+public class GameSceneSimpleAnimData
+{
+	public GameSceneSimpleAnimData(string pAnimName) : this(pAnimName, string.Empty)
+	{
+	}
+	
+	public GameSceneSimpleAnimData(string pAnimName, string pAudioName)
+	{
+		this.animName = pAnimName;
+		this.audioName = pAudioName;
+	}
+	
+	public string animName;
+	public string audioName;
+}
+
+public class GameSceneSimpleAudioData
+{
+	public GameSceneSimpleAudioData(GameAudioClipType pType, string pAudioName, int pDelayFrames)
+	{
+		this.audioType = pType;
+		this.audioName = pAudioName;
+		this.delayFrames = pDelayFrames;
+	}
+	
+	public GameAudioClipType audioType;
+	public string audioName;
+	public int delayFrames;
+}
