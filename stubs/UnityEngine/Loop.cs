@@ -51,7 +51,7 @@ namespace UnityEngine
 
 		static readonly List<Coroutine> sCoroutines = new List<Coroutine>();
 		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> sMethods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
-		static float sFixedTime;
+		static double sTime, sFixedTime;
 		static int sFrame;
 
 		/// <summary>Runs frames of pFrameTime seconds until pSeconds have passed.</summary>
@@ -66,7 +66,8 @@ namespace UnityEngine
 		public static void Frame(float pDeltaTime)
 		{
 			sFrame++;
-			Time.time += pDeltaTime;
+			sTime += pDeltaTime;
+			Time.time = (float)sTime;
 			foreach(Behaviour tBehaviour in Behaviours())
 			{
 				if(!tBehaviour.mStarted && tBehaviour.mAwoken)
@@ -81,10 +82,10 @@ namespace UnityEngine
 			}
 
 			float tFrameTime = Time.time;
-			while(sFixedTime + FixedStep <= tFrameTime + 1e-5f)
+			while(sFixedTime + FixedStep <= sTime + 1e-6)
 			{
 				sFixedTime += FixedStep;
-				Time.time = sFixedTime;
+				Time.time = (float)sFixedTime;
 				Time.deltaTime = FixedStep;
 				Send("FixedUpdate");
 				Physics.Step();
