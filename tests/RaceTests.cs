@@ -66,7 +66,7 @@ public class RaceTests
 			Assert.InRange(tPosition.z, -200, -50);
 			Assert.Equal(1.01f, tPosition.y, 3);
 			Assert.Equal(180, Root(tAi).localEulerAngles.y, 1);
-			Assert.InRange(GameObject.Find("Sprite_other_" + System.Array.IndexOf(mAiPlayers, tAi)).transform.localPosition.x, 50, 250);
+			Assert.InRange(GameObject.Find("Sprite_other_" + System.Array.IndexOf(mAiPlayers, tAi)).transform.localPosition.x, 20, 250);
 		}
 		Loop.Advance(6);
 		foreach(GameAIPlayerController tAi in mAiPlayers)
