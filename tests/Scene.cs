@@ -1,6 +1,7 @@
 using System.IO;
 using System.Reflection;
 using TallenorCommon.DressOrganization;
+using TallenorCommon.GlobalCommon;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,7 @@ static class Scene
 			File.Delete(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "PlayerPrefs.txt"));
 			ForgetProcessState();
 		}
+		TallenorGlobalDefs.Settings_MusicIsOn = true;
 		GameObject tMain = new GameObject("GameMainController");
 		GameMainController tController = tMain.AddComponent<GameMainController>();
 		GameObject tMask = new GameObject("ScreenMask");
