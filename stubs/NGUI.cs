@@ -102,7 +102,7 @@ public class EventDelegate
 
 	public static void Add(List<EventDelegate> pList, Callback pCallback) { pList.Add(new EventDelegate(pCallback)); }
 
-	public static void Execute(List<EventDelegate> pList)
+	internal static void Execute(List<EventDelegate> pList)
 	{
 		foreach(EventDelegate tDelegate in pList.ToList())
 		{

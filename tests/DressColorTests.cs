@@ -38,7 +38,7 @@ public class DressColorTests
 
 		GameDressColorController tColor = GameDressColorController.SharedController;
 		tColor.Init();
-		Loop.Frame(1 / 60f);
+		Loop.Advance(1 / 60f);
 		Assert.True(tDefaultThumb.activeSelf);
 
 		tColor.ItemData = tHairItem;

@@ -40,7 +40,7 @@ public class FeedPopupTests
 	{
 		StartFlyGiftPopup(true);
 		mMain.MusicIsOn = false;
-		Loop.Frame(1 / 60f);
+		Loop.Advance(1 / 60f);
 		Assert.NotNull(Popup);
 		Assert.True(mMain.MainScreenMask.ColliderEnabled);
 		Loop.Advance(0.4f);
@@ -130,7 +130,7 @@ public class FeedPopupTests
 		Transform tCategoryButton = new GameObject("CarrotButton").transform;
 		tCategoryButton.position = new Vector3(5, 0, 0);
 		tGift.UiCategoryButtonTrans = tCategoryButton;
-		Loop.Frame(1 / 60f);
+		Loop.Advance(1 / 60f);
 
 		UITexture tIcon = tGift.giftIconTrans.GetComponent<UITexture>();
 		Assert.Equal("feed_gift_carrot", tIcon.mainTexture.name);
@@ -166,7 +166,7 @@ public class FeedPopupTests
 		GameFeedGiftEffect tGift = NewGiftEffect();
 		TallenorGlobalDefs.Settings_MusicIsOn = false;
 		tGift.autoDisappear = true;
-		Loop.Frame(1 / 60f);
+		Loop.Advance(1 / 60f);
 		Assert.Null(tGift.GetComponent<AudioSource>());
 		Assert.False(tGift.GetComponent<UIPlaySound>().enabled);
 		Loop.Advance(1.9f);

@@ -25,7 +25,7 @@ public class PowerLessTipTests
 		mController.targetTipTexture = Scene.Child(mTip, "Picture").AddComponent<UITexture>();
 		mController.targetTipLabel = Scene.Child(mTip, "Tip").AddComponent<UILabel>();
 		mController.targetButtonLabel = Scene.Child(mTip, "ButtonText").AddComponent<UILabel>();
-		Loop.Frame(1 / 60f);
+		Loop.Advance(1 / 60f);
 		mController.StartCoroutine(mMain.ShowOrHidePowerLessTip(true, false, mTip));
 		Loop.Advance(0.4f);
 	}

@@ -37,8 +37,8 @@ public class RaceTests
 			mAiPlayers[i] = tModel.AddComponent<GameAIPlayerController>();
 		}
 		tRace.mAiPlayers = mAiPlayers;
-		Loop.Frame(0.02f);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
+		Loop.Advance(0.02f, 0.02f);
 	}
 
 	static Transform Root(GameAIPlayerController pAi) { return pAi.transform.parent.parent; }
@@ -48,7 +48,7 @@ public class RaceTests
 	static float Step(GameAIPlayerController pAi)
 	{
 		float tZ = Root(pAi).position.z;
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		return tZ - Root(pAi).position.z;
 	}
 
@@ -114,7 +114,7 @@ public class RaceTests
 		float tTop = 0;
 		for(int i = 0; i < 30; i++)
 		{
-			Loop.Frame(1 / 60f);
+			Loop.Advance(1 / 60f);
 			tTop = System.Math.Max(tTop, Root(tAi).position.y);
 		}
 		Assert.Equal(6, tTop, 1);
@@ -153,7 +153,7 @@ public class RaceTests
 		bool tWon = false, tLost = false;
 		for(int tFrames = 0; tFrames < 300 && !(tWon && tLost); tFrames++)
 		{
-			Loop.Frame(1 / 60f);
+			Loop.Advance(1 / 60f);
 			tWon |= mAiPlayers[0].animation.IsPlaying("dress_04");
 			tLost |= mAiPlayers[1].animation.IsPlaying("dress_03");
 		}
@@ -175,7 +175,7 @@ public class RaceTests
 		// Where the pony will be after the next step, the player's box ahead of it.
 		float tNextZ = Root(tAi).position.z - 1.7f;
 		mPlayer.transform.position = new Vector3(0, 1, tNextZ - 0.8f);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.Equal(0.5f, Step(tAi), 2);
 		Loop.Advance(0.5f);
 		Assert.True(Step(tAi) > 0.6f);
@@ -185,7 +185,7 @@ public class RaceTests
 		Loop.Advance(1);
 		tNextZ = Root(tAi).position.z - 1.7f;
 		mPlayer.transform.position = new Vector3(0, 1, tNextZ + 1.2f);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.True(mPlayer.GetComponent<Animation>().IsPlaying("run_collide"));
 		Assert.True(Step(tAi) > 1.2f);
 		Loop.Advance(0.85f);

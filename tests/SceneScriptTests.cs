@@ -22,12 +22,12 @@ public class SceneScriptTests
 		Renderer tRenderer = tSprite.AddComponent<Renderer>();
 		tSprite.AddComponent<BillboardLaub>();
 
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		AssertNear(new Vector3(-3, 0, 10).normalized, tSprite.transform.rotation * Vector3.forward);
 		Assert.True(tRenderer.enabled);
 
 		tSprite.transform.position = new Vector3(0, 0, 20);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.False(tRenderer.enabled);
 	}
 
@@ -36,7 +36,7 @@ public class SceneScriptTests
 	{
 		Scene.NewGame();
 		new GameObject("Fog").AddComponent<Fog>().fogColor = new Color(0.2f, 0.4f, 0.6f);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.Equal(new Color(0.2f, 0.4f, 0.6f), RenderSettings.fogColor);
 	}
 
@@ -47,13 +47,13 @@ public class SceneScriptTests
 		DrawGIzmoss tNode = new GameObject("Node").AddComponent<DrawGIzmoss>();
 		tNode.mNextTrans = new GameObject("Next").transform;
 		tNode.mNextTrans.position = new Vector3(1, 2, 3);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Gizmos.Line tLine = Assert.Single(Gizmos.lines);
 		Assert.Equal(Color.green, tLine.color);
 		AssertNear(new Vector3(1, 2, 3), tLine.to);
 
 		tNode.mNextTrans = null;
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.Empty(Gizmos.lines);
 	}
 
@@ -62,7 +62,7 @@ public class SceneScriptTests
 	{
 		Scene.NewGame();
 		GameCameraViewer tViewer = new GameObject("Camera").AddComponent<GameCameraViewer>();
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		AssertNear(new Vector3(-0.5f, 6, 10), tViewer.transform.localPosition, 0.5f);
 
 		tViewer.ProcessSceneDragUpdate(new DragGesture{Phase = ContinuousGesturePhase.Started, DeltaMove = new Vector2(500, 0)});
@@ -86,11 +86,11 @@ public class SceneScriptTests
 		tMain.sceneCharacterRootTrans = new GameObject("Character").transform;
 		tMain.sceneCharacterRootTrans.position = new Vector3(0, 0, -10);
 		GameFeedCameraViewer tViewer = new GameObject("FeedCamera").AddComponent<GameFeedCameraViewer>();
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.Equal(180, tViewer.transform.localEulerAngles.y, 1);
 
 		tViewer.SetEulerAngleYRange(0, 90);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 		Assert.Equal(90, tViewer.transform.localEulerAngles.y, 1);
 	}
 
@@ -103,7 +103,7 @@ public class SceneScriptTests
 		GameDragViewArrowButton tArrow = new GameObject("Arrow").AddComponent<GameDragViewArrowButton>();
 		tArrow.targetTrans = tTarget;
 		tArrow.moveOffset = new Vector3(0, 2, 0);
-		Loop.Frame(0.02f);
+		Loop.Advance(0.02f, 0.02f);
 
 		tArrow.SendMessage("OnClick");
 		Loop.Advance(0.25f);
@@ -126,7 +126,7 @@ public class SceneScriptTests
 		tAnimation.AddClip(new AnimationClip{length = 0.5f}, "spin");
 		tObject.AddComponent<GameSimpleAnimPlayer>().mTargetAnimNames = new[]{"swing", "spin"};
 
-		Loop.Frame(0.1f);
+		Loop.Advance(0.1f, 0.1f);
 		string tFirst = tAnimation.IsPlaying("swing") ? "swing" : "spin";
 		Assert.True(tAnimation.IsPlaying(tFirst));
 		Loop.Advance(0.6f, 0.1f);

@@ -12,7 +12,6 @@ namespace UnityEngine
 {
 	public static class Debug
 	{
-		public static void Log(object pMessage) { Console.WriteLine(pMessage); }
 		public static void LogWarning(object pMessage) { Console.WriteLine("Warning: " + pMessage); }
 		public static void LogError(object pMessage) { Console.Error.WriteLine("Error: " + pMessage); }
 	}
@@ -154,9 +153,9 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = clip != null; }
+		/// <summary>Nothing is heard: the clip and loop flag stay as set.</summary>
+		public void Play() { }
 	}
 
 	public enum WrapMode

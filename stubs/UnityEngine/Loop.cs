@@ -63,7 +63,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Frame(float pDeltaTime)
+		static void Frame(float pDeltaTime)
 		{
 			sFrame++;
 			sTime += pDeltaTime;
