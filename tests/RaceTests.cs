@@ -44,6 +44,13 @@ public class RaceTests
 	static Transform Root(GameAIPlayerController pAi) { return pAi.transform.parent.parent; }
 	static GameObject Shadow(GameAIPlayerController pAi) { return pAi.transform.parent.Find("Shadow").gameObject; }
 
+	static GameSceneContentInteractionJump NewJump(float pPassSpeed)
+	{
+		GameSceneContentInteractionJump tJump = new GameObject("Jump").AddComponent<GameSceneContentInteractionJump>();
+		tJump.mPassSpeed = pPassSpeed;
+		return tJump;
+	}
+
 	/// <summary>How far the pony runs in one physics step.</summary>
 	static float Step(GameAIPlayerController pAi)
 	{
@@ -102,8 +109,7 @@ public class RaceTests
 		StartRace(1);
 		GameAIPlayerController tAi = mAiPlayers[0];
 		Loop.Advance(0.5f);
-		GameSceneContentInteractionJump tJump = new GameObject("Jump").AddComponent<GameSceneContentInteractionJump>();
-		tJump.mPassSpeed = 1.0f;
+		GameSceneContentInteractionJump tJump = NewJump(1.0f);
 		tJump.mJumpTopPosY = 6;
 		tJump.mJumpFallPosY = 1.01f;
 		tAi.InteractionJumpActive(tJump);
@@ -128,8 +134,7 @@ public class RaceTests
 	{
 		StartRace(1);
 		GameAIPlayerController tAi = mAiPlayers[0];
-		GameSceneContentInteractionJump tJump = new GameObject("Jump").AddComponent<GameSceneContentInteractionJump>();
-		tJump.mPassSpeed = 1.2f;
+		GameSceneContentInteractionJump tJump = NewJump(1.2f);
 		tJump.mIsLimitUse = true;
 		tAi.InteractionJumpActive(tJump);
 		Loop.Advance(1);

@@ -40,12 +40,8 @@ namespace TallenorCommon.SceneManagement
 		
 		public void Purchase()
 		{
-			string tPurchaseKey = this.mBundleId.GetHashCode().ToString();
-			PlayerPrefs.SetInt(tPurchaseKey, 1);
-			
-			string tVerificationKey = (this.mBundleId + VERIFICATION_SUFFIX).GetHashCode().ToString();
-			int tValidationValue = (this.mEncryptionPrefix + "1").GetHashCode();
-			PlayerPrefs.SetInt(tVerificationKey, tValidationValue);
+			PlayerPrefs.SetInt(this.PurchaseKey, 1);
+			PlayerPrefs.SetInt(this.VerificationKey, this.ValidationValue);
 			
 			this.ReleaseContents();
 		}
@@ -55,17 +51,36 @@ namespace TallenorCommon.SceneManagement
 		/// </summary>
 		public void LoadPurchaseStatus()
 		{
-			string tPurchaseKey = this.mBundleId.GetHashCode().ToString();
-			if(PlayerPrefs.GetInt(tPurchaseKey) != 1)
-			{
-				return;
-			}
-			
-			string tVerificationKey = (this.mBundleId + VERIFICATION_SUFFIX).GetHashCode().ToString();
-			int tValidationValue = (this.mEncryptionPrefix + "1").GetHashCode();
-			if(tValidationValue == PlayerPrefs.GetInt(tVerificationKey))
+			if((PlayerPrefs.GetInt(this.PurchaseKey) == 1) && (this.ValidationValue == PlayerPrefs.GetInt(this.VerificationKey)))
 			{
 				this.ReleaseContents();
+			}
+		}
+		
+		private string PurchaseKey
+		{
+			get
+			{
+				return this.mBundleId.GetHashCode().ToString();
+			}
+		}
+		
+		private string VerificationKey
+		{
+			get
+			{
+				return (this.mBundleId + VERIFICATION_SUFFIX).GetHashCode().ToString();
+			}
+		}
+		
+		/// <summary>
+		/// The verification value of a purchase, kept as 1.
+		/// </summary>
+		private int ValidationValue
+		{
+			get
+			{
+				return (this.mEncryptionPrefix + "1").GetHashCode();
 			}
 		}
 		
