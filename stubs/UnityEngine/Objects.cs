@@ -27,7 +27,8 @@ namespace UnityEngine
 		internal virtual void DestroyNow() { mDestroyed = true; }
 
 		/// <summary>A copy of a GameObject with its children and components; fields that point inside the
-		/// copied tree point at the copies. A component gives the copy of its GameObject's component.</summary>
+		/// copied tree point at the copies. A component gives the copy of its GameObject's component.
+		/// Lists and other collections in the copied fields stay shared with the original.</summary>
 		public static Object Instantiate(Object pOriginal)
 		{
 			Component tComponent = pOriginal as Component;
