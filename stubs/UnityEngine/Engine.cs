@@ -84,7 +84,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Camera> all
 		{
-			get { return GameObject.sAll.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).Where(c => c != null && c.enabled); }
+			get { return GameObject.ActiveComponents<Camera>().Where(c => c.enabled); }
 		}
 
 		/// <summary>pScreen.z is the distance in front of the camera.</summary>
@@ -423,7 +423,7 @@ namespace UnityEngine
 
 		static List<BoxCollider> Boxes
 		{
-			get { return GameObject.sAll.Where(g => g.activeInHierarchy).SelectMany(g => g.mComponents.OfType<BoxCollider>()).Where(c => c.enabled).ToList(); }
+			get { return GameObject.ActiveComponents<BoxCollider>().Where(c => c.enabled).ToList(); }
 		}
 
 		public static bool Linecast(Vector3 pStart, Vector3 pEnd, out RaycastHit pHitInfo, int pLayerMask)

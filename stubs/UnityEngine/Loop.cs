@@ -104,8 +104,7 @@ namespace UnityEngine
 
 		static List<Behaviour> Behaviours()
 		{
-			return GameObject.sAll.Where(g => g.activeInHierarchy)
-				.SelectMany(g => g.mComponents.OfType<Behaviour>()).Where(b => b.enabled).ToList();
+			return GameObject.ActiveComponents<Behaviour>().Where(b => b.enabled).ToList();
 		}
 
 		static void Send(string pMethodName)

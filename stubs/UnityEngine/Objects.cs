@@ -220,6 +220,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The components of type T on every active object of the scene.</summary>
+		internal static List<T> ActiveComponents<T>() where T : Component
+		{
+			return sAll.Where(g => g.activeInHierarchy).SelectMany(g => g.mComponents.OfType<T>()).ToList();
+		}
+
 		public static GameObject Find(string pName) { return sAll.FirstOrDefault(g => g.name == pName && g.activeInHierarchy); }
 
 		public static GameObject FindWithTag(string pTag) { return sAll.FirstOrDefault(g => g.tag == pTag && g.activeInHierarchy); }
