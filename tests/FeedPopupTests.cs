@@ -161,12 +161,16 @@ public class FeedPopupTests
 	}
 
 	[Fact]
-	public void WithAutoDisappearItHidesAfterTwoSecondsAndWithMusicOffIsSilent()
+	public void WithNoGiftSpriteAndAutoDisappearItStillFliesInThenHidesAfterTwoSecondsAndWithMusicOffIsSilent()
 	{
 		GameFeedGiftEffect tGift = NewGiftEffect();
+		tGift.GiftCategory = GameFeedCategory.Kiss;
 		TallenorGlobalDefs.Settings_MusicIsOn = false;
 		tGift.autoDisappear = true;
 		Loop.Advance(1 / 60f);
+		Assert.Null(tGift.giftIconTrans.GetComponent<UITexture>().mainTexture);
+		Assert.Equal("feed_addstrength_effect_01", tGift.giftNumberTrans.GetComponent<UISprite>().spriteName);
+		AssertNear(Vector3.one * 0.1f, tGift.transform.localScale, 0.001f);
 		Assert.Null(tGift.GetComponent<AudioSource>());
 		Assert.False(tGift.GetComponent<UIPlaySound>().enabled);
 		Loop.Advance(1.9f);

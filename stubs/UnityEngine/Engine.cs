@@ -298,6 +298,10 @@ namespace UnityEngine
 
 		static string FindFile(string pPath)
 		{
+			if(pPath.Length == 0)
+			{
+				return null;
+			}
 			string tFolder = Path.Combine(Root, Path.GetDirectoryName(pPath) ?? string.Empty);
 			if(!Directory.Exists(tFolder))
 			{
