@@ -161,13 +161,6 @@ public class GameDressColorController {
 		if(mStyleItemColorSliderValue.ContainsKey(mItemData.itemInfo.name)) {
 			value = mStyleItemColorSliderValue[mItemData.itemInfo.name];
 		}
-
-		// Restores the value stored for this item, or 0, which means the default color.
-		progressBar.value = value;
-		
-		// Assigning progressBar.value above can fire ValueChange and set this flag, so it is
-		// cleared afterwards.
-		IsSlideringBlock = false;
 		
 		// The cast throws if the item data is not a style category item.
 		string category = ((TallenorDressStyleCategoryItemData)mItemData).StyleItemInfo.category;
@@ -188,6 +181,14 @@ public class GameDressColorController {
 			Debug.LogError("Get the Palette for [ " + mItemData.itemInfo.name + " ] Failed.");
 			return false;
 		}
+		
+		// Restores the value stored for this item, or 0, which means the default color. It is set
+		// after the palette is read, since it can fire ValueChange, which samples that palette.
+		progressBar.value = value;
+		
+		// Assigning progressBar.value above can fire ValueChange and set this flag, so it is
+		// cleared afterwards.
+		IsSlideringBlock = false;
 		
 		UpdateSliderBlock(IsDefaultSliderColor(value));
 		

@@ -42,8 +42,11 @@ public class GameFeedCameraViewer : MonoBehaviour {
 		Vector3 target = new Vector3(focusTrans.transform.position.x, focusOriginPos.y, focusTrans.transform.position.z) + offset;
 		Vector3 direction = target - transform.position;
 		Vector3 euler = Quaternion.LookRotation(direction).eulerAngles;
-		// eulerAngles gives y in 0..360, so a range with negative bounds clamps only against the
-		// part at or above 0.
+		// eulerAngles gives y in 0..360, so a yaw more than 180 above the range's middle is taken
+		// as negative.
+		if(euler.y > (mMinEulerAngleY + mMaxEulerAngleY) * 0.5f + 180) {
+			euler.y -= 360;
+		}
 		euler.y = Mathf.Clamp(euler.y, mMinEulerAngleY, mMaxEulerAngleY);
 		// A world-space look direction is applied as local rotation, which matches only while the
 		// parent has no rotation.

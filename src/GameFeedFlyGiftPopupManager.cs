@@ -137,7 +137,12 @@ public class GameFeedFlyGiftPopupManager : MonoBehaviour {
 	}
 	
 	public void BackEventProgress() {
-		// No guard here, unlike the click handlers, so this throws before the popup exists.
+		// Like the click handlers, a back event before Start or after the popup has disappeared is
+		// ignored.
+		if(!mPreviewPopupIsShowing) {
+			return;
+		}
+		
 		mGiftPopupTransitionPlayer.Disappear();
 	}
 }

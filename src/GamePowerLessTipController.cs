@@ -30,7 +30,7 @@ public class GamePowerLessTipController : MonoBehaviour
 		
 		// When music is off, every UIPlaySound under the parent is disabled so the buttons stay
 		// silent.
-		if(mMainController.MusicIsOn == false)
+		if(mMainController != null && mMainController.MusicIsOn == false)
 		{
 			UIPlaySound[] pUIPlaySounds = transform.parent.GetComponentsInChildren<UIPlaySound>();
 			for(int i = 0; i < pUIPlaySounds.Length; i++)

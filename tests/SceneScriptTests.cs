@@ -92,6 +92,12 @@ public class SceneScriptTests
 		tViewer.SetEulerAngleYRange(0, 90);
 		Loop.Advance(0.02f, 0.02f);
 		Assert.Equal(90, tViewer.transform.localEulerAngles.y, 1);
+
+		// Slightly to the left is a yaw of about -5.7, inside a range that starts below 0.
+		tMain.sceneCharacterRootTrans.position = new Vector3(-1, 0, 10);
+		tViewer.SetEulerAngleYRange(-30, 30);
+		Loop.Advance(0.02f, 0.02f);
+		Assert.Equal(354.3f, tViewer.transform.localEulerAngles.y, 1);
 	}
 
 	[Fact]
