@@ -18,14 +18,14 @@ public class GameAIPlayerController : MonoBehaviour
 	//控制AI及移动速度
 	private Transform mDistancePointTrans;
 	private float mPointUiMoveSpeed;
-	private float mPointUiBgLimitWith;
+	private float mPointUiBgLimitWidth;
 	
 	/// <summary>
 	/// Step size passed to SetNextMidPointandRotationNew on each physics step.
 	/// </summary>
 	private float mAiMoveSpeed = 0.7f;
-	private float mAiTempSpeed = 0.7f;
-	private float mAiMoveAccelation = 5.0f;
+	private float mAiTargetSpeed = 0.7f;
+	private float mAiMoveAcceleration = 5.0f;
 	private float mTempSpeed;
 	private bool mIsCanMove;
 	
@@ -38,7 +38,7 @@ public class GameAIPlayerController : MonoBehaviour
 	//小马动画
 	private GameAnimPlayerController mStoogeAnimFlowController;
 	
-	private TallenorCommon.GlobalCommon.TallenorSceneObjectShadow mStoogeShow;
+	private TallenorCommon.GlobalCommon.TallenorSceneObjectShadow mStoogeShadow;
 	
 	public int mRankingvalue;
 	
@@ -69,7 +69,7 @@ public class GameAIPlayerController : MonoBehaviour
 			{
 				// Eases toward the target speed. With acceleration 5 and a 0.02 s step, each step
 				// closes 10% of the gap. While IsCollide is set, the bumped speed is held.
-				mAiMoveSpeed = Mathf.Lerp(mAiMoveSpeed, mAiTempSpeed, Time.deltaTime * mAiMoveAccelation);
+				mAiMoveSpeed = Mathf.Lerp(mAiMoveSpeed, mAiTargetSpeed, Time.deltaTime * mAiMoveAcceleration);
 			}
 			
 			// The animation plays 10% faster than the movement, e.g. speed 1.7 gives 1.87.
@@ -99,10 +99,10 @@ public class GameAIPlayerController : MonoBehaviour
 		IsJumpUp = true;
 		// Shadow and height are tweened up for 0.3 s, then back down for 0.3 s to the values
 		// InitShadow sets (scale 3,5,3 at y -0.7). The waits match the tween times.
-		iTween.ScaleTo(mStoogeShow.gameObject, iTween.Hash("scale", new Vector3(1.0f, 2.0f, 1.0f), "time", 0.3f, "easetype", iTween.EaseType.easeOutQuad));
+		iTween.ScaleTo(mStoogeShadow.gameObject, iTween.Hash("scale", new Vector3(1.0f, 2.0f, 1.0f), "time", 0.3f, "easetype", iTween.EaseType.easeOutQuad));
 		iTween.MoveTo(gameObject, iTween.Hash("y", 1.6f, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeOutQuad));
 		yield return new WaitForSeconds(0.3f);
-		iTween.ScaleTo(mStoogeShow.gameObject, iTween.Hash("scale", new Vector3(3.0f, 5.0f, 3.0f), "time", 0.3f, "easetype", iTween.EaseType.easeInQuad));
+		iTween.ScaleTo(mStoogeShadow.gameObject, iTween.Hash("scale", new Vector3(3.0f, 5.0f, 3.0f), "time", 0.3f, "easetype", iTween.EaseType.easeInQuad));
 		iTween.MoveTo(gameObject, iTween.Hash("y", -0.7f, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeInQuad));
 		
 		yield return new WaitForSeconds(0.3f);
@@ -125,7 +125,7 @@ public class GameAIPlayerController : MonoBehaviour
 			{
 				// Picks a new target between 1.6 and 1.82 each second. During jumps or after the
 				// finish, it only polls each frame and leaves the target alone.
-				mAiTempSpeed = UnityEngine.Random.Range(1.6f, 1.82f);	
+				mAiTargetSpeed = UnityEngine.Random.Range(1.6f, 1.82f);	
 				yield return new WaitForSeconds(1.0f);
 			}
 			yield return new WaitForEndOfFrame();
@@ -135,11 +135,11 @@ public class GameAIPlayerController : MonoBehaviour
 	public void InteractionJumpActive(GameSceneContentInteractionJump pJump)
 	{
 		mCurInteractionJump = pJump;
-		mStoogeShow.gameObject.SetActive(false);
+		mStoogeShadow.gameObject.SetActive(false);
 		// Both speeds are set, so the pass speed applies at once. Acceleration 25 stays in effect
 		// until the finish line sets 1.2.
-		mAiMoveAccelation = 25.0f;
-		mAiTempSpeed = mCurInteractionJump.mPassSpeed;
+		mAiMoveAcceleration = 25.0f;
+		mAiTargetSpeed = mCurInteractionJump.mPassSpeed;
 		mAiMoveSpeed = mCurInteractionJump.mPassSpeed;
 		mStoogeAnimFlowController.SetCharacterAnimSpeed(GameCharacterAnimType.Race_Jump, 0.3f);
 		mStoogeAnimFlowController.PlayCharacterAnim(GameCharacterAnimType.Race_Jump, WrapMode.Once);
@@ -150,25 +150,25 @@ public class GameAIPlayerController : MonoBehaviour
 			IsInteractionJumpUp = true;
 			// iTween calls these callbacks by method name, so renaming them silently breaks the
 			// jump. The tween is speed-based, so its duration grows with the height.
-			iTween.ValueTo(gameObject, iTween.Hash("from", mContactPointY, "to", mCurInteractionJump.mJumpTopPosY, "easetype", iTween.EaseType.easeOutQuad, "speed", 30.0f, "onupdate", "OnItweenJumpHeihtValue", "oncomplete", "InteractionJumpUpProgress"));
+			iTween.ValueTo(gameObject, iTween.Hash("from", mContactPointY, "to", mCurInteractionJump.mJumpTopPosY, "easetype", iTween.EaseType.easeOutQuad, "speed", 30.0f, "onupdate", "OnItweenJumpHeightValue", "oncomplete", "InteractionJumpUpProgress"));
 		}
 	}
 	
 	private void InteractionJumpUpProgress()
 	{
-		iTween.ValueTo(gameObject, iTween.Hash("from", mCurInteractionJump.mJumpTopPosY, "to", mCurInteractionJump.mJumpFallPosY, "easetype", iTween.EaseType.easeInQuad, "speed", 30.0f, "onupdate", "OnItweenJumpHeihtValue", "oncomplete", "InteractionFallProgress"));
+		iTween.ValueTo(gameObject, iTween.Hash("from", mCurInteractionJump.mJumpTopPosY, "to", mCurInteractionJump.mJumpFallPosY, "easetype", iTween.EaseType.easeInQuad, "speed", 30.0f, "onupdate", "OnItweenJumpHeightValue", "oncomplete", "InteractionFallProgress"));
 	}
 	
 	private void InteractionFallProgress()
 	{		
 		IsInteractionJumpUp = false;
-		mStoogeShow.gameObject.SetActive(true);
+		mStoogeShadow.gameObject.SetActive(true);
 		IsJumpUp = false;
 		mStoogeAnimFlowController.PlayCharacterAnim(GameCharacterAnimType.Race_Run, WrapMode.Loop);
 		mStoogeAnimFlowController.SetCharacterAnimSpeed(GameCharacterAnimType.Race_Jump, 1.0f);
 	}
 	
-	private void OnItweenJumpHeihtValue(float pValue)
+	private void OnItweenJumpHeightValue(float pValue)
 	{
 		mContactPointY = pValue;
 		// The raycast is skipped while IsInteractionJumpUp is set, so this value alone sets the
@@ -184,8 +184,8 @@ public class GameAIPlayerController : MonoBehaviour
 	
 	private IEnumerator GameOverEffect()
 	{		
-		mAiMoveAccelation = 1.2f;
-		mAiTempSpeed = 0.0f;
+		mAiMoveAcceleration = 1.2f;
+		mAiTargetSpeed = 0.0f;
 		// With target 0 and acceleration 1.2, the pony slows gradually. Movement stops once speed
 		// drops below 0.6.
 		while(mAiMoveSpeed > 0.6f)
@@ -230,10 +230,10 @@ public class GameAIPlayerController : MonoBehaviour
 		}
 	}
 	
-	public void InitStoogeTrans(Transform pRotateParentTrans, Transform pChanracterRootTrans, GameAnimPlayerController pController, int pIndex)
+	public void InitStoogeTrans(Transform pRotateParentTrans, Transform pCharacterRootTrans, GameAnimPlayerController pController, int pIndex)
 	{
 		mStoogeRotateTrans = pRotateParentTrans;
-		mStoogeRootTrans = pChanracterRootTrans;
+		mStoogeRootTrans = pCharacterRootTrans;
 		mStoogeAnimFlowController = pController;
 		mStoogeAnimFlowController.InitAnimationCompoment(transform);
 		mStoogeIndex = pIndex;
@@ -241,20 +241,20 @@ public class GameAIPlayerController : MonoBehaviour
 		mStoogeAnimFlowController.PlayCharacterAnim(GameCharacterAnimType.Common_Idle, WrapMode.Loop);
 	}
 	
-	public void InitStoogeUi(float pSpeed, float pWith)
+	public void InitStoogeUi(float pSpeed, float pWidth)
 	{
 		string pSpriteName = "Sprite_other_" + mStoogeIndex.ToString();
 		mDistancePointTrans = GameObject.Find(pSpriteName).transform;
 		mPointUiMoveSpeed = pSpeed;
-		mPointUiBgLimitWith = pWith;
+		mPointUiBgLimitWidth = pWidth;
 	}
 	
 	public void InitShadow()
 	{
-		mStoogeShow = transform.GetComponentInChildren<TallenorCommon.GlobalCommon.TallenorSceneObjectShadow>();
-		mStoogeShow.transform.parent = mStoogeRotateTrans;
-		mStoogeShow.transform.localPosition = new Vector3(0.0f, -0.7f, 0.0f);
-		mStoogeShow.transform.localScale = new Vector3(3.0f, 5.0f, 3.0f);
+		mStoogeShadow = transform.GetComponentInChildren<TallenorCommon.GlobalCommon.TallenorSceneObjectShadow>();
+		mStoogeShadow.transform.parent = mStoogeRotateTrans;
+		mStoogeShadow.transform.localPosition = new Vector3(0.0f, -0.7f, 0.0f);
+		mStoogeShadow.transform.localScale = new Vector3(3.0f, 5.0f, 3.0f);
 	}
 	
 	private void SetStoogeRootTransform()
@@ -286,13 +286,13 @@ public class GameAIPlayerController : MonoBehaviour
 	private IEnumerator PonyAutoFindWay()
 	{		
 		mCurTrackIndex = 0;
-		int pIndex = mTrackDatas.mPathPoints.Length;
+		int pPointCount = mTrackDatas.mPathPoints.Length;
 		if(mIsCanMove == false)
 		{
 			mIsCanMove = true;
 		}
 		// Waits for each point in turn. The last point is reached through pPointIndex + 1.
-		while(mCurTrackIndex < pIndex - 1)
+		while(mCurTrackIndex < pPointCount - 1)
 		{
 			yield return StartCoroutine(CheckRemainingDistance(mCurTrackIndex));
 			yield return new WaitForFixedUpdate();
@@ -322,10 +322,10 @@ public class GameAIPlayerController : MonoBehaviour
 			float pFromValue = mDistancePointTrans.localPosition.x;
 			// Example: index 82 with a width of 400 gives 82 / 164 × 400 = 200. Larger indices
 			// clamp to the full width.
-			float pDisPercent = mCurTrackIndex / 164.0f * mPointUiBgLimitWith;
-			pDisPercent = Mathf.Clamp(pDisPercent, 0.0f, mPointUiBgLimitWith);
+			float pMarkerX = mCurTrackIndex / 164.0f * mPointUiBgLimitWidth;
+			pMarkerX = Mathf.Clamp(pMarkerX, 0.0f, mPointUiBgLimitWidth);
 			// A new tween starts every 0.2 s from the marker's current x.
-			iTween.ValueTo(gameObject, iTween.Hash("from", pFromValue, "to", pDisPercent, "speed", mPointUiMoveSpeed, "onupdate", "SetSliderValue"));
+			iTween.ValueTo(gameObject, iTween.Hash("from", pFromValue, "to", pMarkerX, "speed", mPointUiMoveSpeed, "onupdate", "SetSliderValue"));
 			yield return new WaitForSeconds(0.2f);
 		}
 	}
