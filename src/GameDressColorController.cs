@@ -52,7 +52,7 @@ public class GameDressColorController {
 	/// <summary>
 	/// The default slider block.
 	/// </summary>
-	Transform mDefalutSliderBlock;
+	Transform mDefaultSliderBlock;
 	
 	/// <summary>
 	/// The current default slider block(You can remove this variable if the thumb always displayed after slider value has been changed).
@@ -110,7 +110,7 @@ public class GameDressColorController {
 		progressBar.onDragFinished += SliderDragFinished;
 
 		mSliderBlock = mColorSlider.transform.Find("Thumb");
-		mDefalutSliderBlock = mColorSlider.transform.Find("Thumb-Default");
+		mDefaultSliderBlock = mColorSlider.transform.Find("Thumb-Default");
 		
 		mStyleItemDefaultColor = new Dictionary<string, Color>();
 		mStyleItemColorSliderValue = new Dictionary<string, float>();
@@ -344,9 +344,9 @@ public class GameDressColorController {
 		
 		mCurDefaultSliderBlock = pShowDefault;
 		
-		if(mSliderBlock != null && mDefalutSliderBlock != null) {
+		if(mSliderBlock != null && mDefaultSliderBlock != null) {
 			mSliderBlock.gameObject.SetActive(!pShowDefault);
-			mDefalutSliderBlock.gameObject.SetActive(pShowDefault);
+			mDefaultSliderBlock.gameObject.SetActive(pShowDefault);
 		}
 	}
 	
@@ -389,9 +389,9 @@ public class GameDressColorController {
 				pColor.a = 1.0f;
 				break;
 			case UIProgressBar.FillDirection.BottomToTop:
-				int ttX = (int) (mUISpriteData.x + mUISpriteData.paddingLeft + mUISpriteData.width * 0.5f);
-				int ttY = (int) (mTexture.height - (mUISpriteData.y + mUISpriteData.paddingTop + mUISpriteData.height * (1.0f - pValue)));
-				pColor = mTexture.GetPixel(ttX, ttY);
+				int bttX = (int) (mUISpriteData.x + mUISpriteData.paddingLeft + mUISpriteData.width * 0.5f);
+				int bttY = (int) (mTexture.height - (mUISpriteData.y + mUISpriteData.paddingTop + mUISpriteData.height * (1.0f - pValue)));
+				pColor = mTexture.GetPixel(bttX, bttY);
 				
 				pColor.a = 1.0f;
 				break;
