@@ -39,7 +39,7 @@ public class GameFeedCameraViewer : MonoBehaviour {
 		if(focusTrans == null) {
 			return;
 		}
-		Vector3 target = new Vector3(focusTrans.transform.position.x, focusOriginPos.y, focusTrans.transform.position.z) + offset;
+		Vector3 target = new Vector3(focusTrans.position.x, focusOriginPos.y, focusTrans.position.z) + offset;
 		Vector3 direction = target - transform.position;
 		Vector3 euler = Quaternion.LookRotation(direction).eulerAngles;
 		// eulerAngles gives y in 0..360, so a yaw more than 180 above the range's middle is taken
