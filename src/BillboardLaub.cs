@@ -14,10 +14,10 @@ public class BillboardLaub : MonoBehaviour
 	void Update () 
 	{
 		Vector3 position;
-		Vector3 mCamareRevertPos = mainCamTransform.InverseTransformPoint(cachedTransform.position);
+		Vector3 cameraSpacePos = mainCamTransform.InverseTransformPoint(cachedTransform.position);
 		// A camera-space z of zero or more means the object is in front of the camera. Behind it,
 		// the object is hidden.
-		if(mCamareRevertPos.z >= 0)
+		if(cameraSpacePos.z >= 0)
 		{
 			position = mainCamTransform.position - cachedTransform.position;
 			// Only the height difference is kept, so the target point is the camera's x and z at

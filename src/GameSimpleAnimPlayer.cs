@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameSimpleAnimPlayer : MonoBehaviour 
 {
 	public string[] mTargetAnimNames;
-	private float mPlayDuration;
+	private float mNextPlayTime;
 	
 	void Start () 
 	{
@@ -12,14 +12,14 @@ public class GameSimpleAnimPlayer : MonoBehaviour
 	
 	void Update () 
 	{
-		// mPlayDuration starts at 0, so the first Update picks a clip. The next random pick comes
+		// mNextPlayTime starts at 0, so the first Update picks a clip. The next random pick comes
 		// once that clip's length has elapsed.
-		if(mPlayDuration < Time.time)
+		if(mNextPlayTime < Time.time)
 		{
 			int pIndex = UnityEngine.Random.Range(0, mTargetAnimNames.Length);
 			float pLength = animation.GetClip(mTargetAnimNames[pIndex]).length;
 			animation.Play(mTargetAnimNames[pIndex]);	
-			mPlayDuration = Time.time + pLength;
+			mNextPlayTime = Time.time + pLength;
 		}
 	}
 }
