@@ -88,7 +88,7 @@ public class GameData
 	public TallenorRoleIdleAnimData animLongStrokeToIdle;
 	#endregion
 	
-	private Dictionary<GameBgMusicType, GameBgMusicContentInfo[]> mBgMusicResNamess;
+	private Dictionary<GameBgMusicType, GameBgMusicContentInfo[]> mBgMusicResNames;
 	#endregion
 	
 	#region //单例模式
@@ -106,7 +106,7 @@ public class GameData
 	#endregion
 	
 	#region //小马角色信息初始化
-	private void InitMainCharacerInfos()
+	private void InitMainCharacterInfos()
 	{
 		this.mCharacterBasicIdleAnimData = new TallenorRoleIdleAnimData("idle");
 		//睡眠动作
@@ -369,11 +369,11 @@ public class GameData
 	
 	public GameBgMusicContentInfo BgMusicResourceName(GameBgMusicType pMusicType)
 	{
-		if(false == this.mBgMusicResNamess.ContainsKey(pMusicType))
+		if(false == this.mBgMusicResNames.ContainsKey(pMusicType))
 		{
 			return null;
 		}
-		GameBgMusicContentInfo[] tResourceNames = this.mBgMusicResNamess[pMusicType];
+		GameBgMusicContentInfo[] tResourceNames = this.mBgMusicResNames[pMusicType];
 		if(null == tResourceNames || tResourceNames.Length <= 0)
 		{
 			return null;
@@ -388,34 +388,34 @@ public class GameData
 	
 	private void InitBgMusicInfos()
 	{
-		this.mBgMusicResNamess = new Dictionary<GameBgMusicType, GameBgMusicContentInfo[]>();
+		this.mBgMusicResNames = new Dictionary<GameBgMusicType, GameBgMusicContentInfo[]>();
 		
-		this.mBgMusicResNamess.Add(GameBgMusicType.MainMap, 
+		this.mBgMusicResNames.Add(GameBgMusicType.MainMap, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_MainMap", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Dressup, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Dressup, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Dress_Photo_Store", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Feed, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Feed, 
 		                           new GameBgMusicContentInfo[]{
 			//以下为音乐名+所占分贝
 			new GameBgMusicContentInfo("pony_BgMusic_FeedInDoor", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Play, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Play, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Play", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Hospital, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Hospital, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Spa_Hospital", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Race, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Race, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Race", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Photo, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Photo, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Dress_Photo_Store", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Store, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Store, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Dress_Photo_Store", 1f)});
-		this.mBgMusicResNamess.Add(GameBgMusicType.Spa, 
+		this.mBgMusicResNames.Add(GameBgMusicType.Spa, 
 		                           new GameBgMusicContentInfo[]{
 			new GameBgMusicContentInfo("pony_BgMusic_Spa_Hospital", 1f)});
 	}
@@ -438,7 +438,7 @@ public class GameData
 	public void Init()
 	{
 		InitBgMusicInfos();                 //背景音乐初始化
-		InitMainCharacerInfos();            //小马数据初始化
+		InitMainCharacterInfos();            //小马数据初始化
 		InitDressUICategoryInfos();         //Dressup部分UI初始化
 		InitDressConfigurationInfos();      //换装数据初始化
 		InitFeedCategoryDatas();            //喂食数据初始化
@@ -449,7 +449,7 @@ public class GameData
 		InitFlyRaceHospitalSceneAnimData(); //赛车初试化动画
 		InitRaceHospitalSPASceneAudioData();//SPA，赛车，医院音效初始化
 		InitSceneName();                    //加载场景Name
-		InitDeveiceInfoData();              //获取设备型号
+		InitDeviceInfoData();              //获取设备型号
 		LoadRecord();
 	}
 	
@@ -550,7 +550,7 @@ public class GameData
 	public  Dictionary<GameSceneId, string> mSceneName;  
 	#endregion
 	#region//获取设备型号
-	private void InitDeveiceInfoData()
+	private void InitDeviceInfoData()
 	{
 		mTargetDeviceInfo = new Dictionary<iPhoneGeneration, string>();
 		mTargetDeviceInfo.Add(iPhoneGeneration.iPad1Gen,       "iPad");
@@ -1377,15 +1377,15 @@ public class GameData
 		tShowerAllCompleteAnimNames.Add(new GameSceneSimpleAnimData("idle"));
 		tShowerAllCompleteAnimNames.Add(new GameSceneSimpleAnimData("idle"));
 		
-		List<GameSceneSimpleAnimData> tRaceWinLyraAnimNames = new List<GameSceneSimpleAnimData>();
-		tRaceWinLyraAnimNames.Add(new GameSceneSimpleAnimData("idle"));
-		tRaceWinLyraAnimNames.Add(new GameSceneSimpleAnimData("dress_04","5.04"));
+		List<GameSceneSimpleAnimData> tRaceWinLoopAnimNames = new List<GameSceneSimpleAnimData>();
+		tRaceWinLoopAnimNames.Add(new GameSceneSimpleAnimData("idle"));
+		tRaceWinLoopAnimNames.Add(new GameSceneSimpleAnimData("dress_04","5.04"));
 		
 		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Fly_SlowNormal               ,tFlySlowNormalAnimNames);
 		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Hospital_MessionAllComplete  ,tHospitalCompleteAnimNames);               
 		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Shower_AllComplete           ,tShowerAllCompleteAnimNames);
 		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Shower_SingleComplete        ,tShowerSingleCompleteAnimNames);
-		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Race_WinLoop                 ,tRaceWinLyraAnimNames);
+		mGameScenePlayerAnimDatas.Add(GameCharacterAnimType.Race_WinLoop                 ,tRaceWinLoopAnimNames);
 	}
 	
 	public GameSceneSimpleAnimData GameSceneAnimDatas(GameCharacterAnimType pType)
@@ -1566,7 +1566,7 @@ public class GameData
 	#region//游戏记录
 	public void LoadRecord()
 	{
-		LoadRecrodVersion();
+		LoadRecordVersion();
 		UpdateRecordVersion();
 		
 		this.InvitationLoadRemainingTimes();
@@ -1608,7 +1608,7 @@ public class GameData
 		}
 	}
 	
-	private void LoadRecrodVersion()
+	private void LoadRecordVersion()
 	{
 		//记录版本号
 		if(true == PlayerPrefs.HasKey(this.mRecordVersionKey))
